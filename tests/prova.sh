@@ -8,7 +8,16 @@ controlla() { # nome, atteso, ottenuto
 }
 d=$(mktemp -d); cp bin/Disinstalla_OHSPrint.exe "$d"
 mono "$d/Disinstalla_OHSPrint.exe" --verifica; controlla "verifica senza unins000.exe" 1 $?
-touch "$d/unins000.exe"
+cp stubs/unins000.exe "$d"
 mono "$d/Disinstalla_OHSPrint.exe" --verifica; controlla "verifica con unins000.exe" 0 $?
+uscita=$(mono "$d/Disinstalla_OHSPrint.exe"); controlla "avvio" "0 unins000.exe avviato in $d" "$? $uscita"
+errore() { # il messaggio va chiuso con Invio, come farebbe l'utente
+  mono "$d/Disinstalla_OHSPrint.exe" &
+  local messaggio="senza messaggio, "
+  timeout 60 xdotool search --sync --name "Disinstalla OHSPrint" key --window %1 Return 2>/dev/null && messaggio= || kill $!
+  wait $!; controlla "$1" 1 "$messaggio$?"
+}
+chmod -x "$d/unins000.exe"; errore "unins000.exe che non parte"
+rm "$d/unins000.exe"; errore "unins000.exe mancante"
 echo "$passate passed, $fallite failed"
 [ $fallite -eq 0 ]
